@@ -48,11 +48,15 @@ namespace surface
 		public void OnTouch(int type, int x, int y)
 		{
 			MyFormBase top = AppData.GetInstance().formMan_.Top();
+			if (top == null)
+			{
+				return;
+			}
 			int[][] touches = touches_.ToArray();
 			for (int i = touches.Length - 1; i >= 0; i--)
 			{
 				int[] t = touches[i];
-				if (top == null || x < t[1] || y < t[2] || x >= t[1] + t[3] || y >= t[2] + t[4])
+				if (x < t[1] || y < t[2] || x >= t[1] + t[3] || y >= t[2] + t[4])
 				{
 					continue;
 				}

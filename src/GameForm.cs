@@ -165,7 +165,7 @@ namespace main
 			return Sum(humanIncome_);
 		}
 
-		private static int Sum(int[] values)
+		public static int Sum(int[] values)
 		{
 			int sum = 0;
 			for (int i = 0; i < values.Length; i++)

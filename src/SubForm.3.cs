@@ -77,7 +77,6 @@ namespace form
 		public static int typeMakeOffY_;
 		public static java.util.Vector makeUseObject_ = new java.util.Vector();
 		public static bool[] nowInfoChipList_ = new bool[AppData.chipData_.Length];
-		public int shootType_ = -1;
 		public int oldEx = int.MaxValue;
 		public int newEx = int.MaxValue;
 		public int nowSlide_;
@@ -231,11 +230,7 @@ namespace form
 		// that area kind or the area is empty.
 		public static int GetCulcSummonAnimalProbFromArea(int animal, int areaKind)
 		{
-			int sum = 0;
-			for (int c = 0; c < GameForm.areaSum_.Length; c++)
-			{
-				sum += GameForm.areaSum_[c];
-			}
+			int sum = GameForm.Sum(GameForm.areaSum_);
 			if (GameForm.animalAreaKind_[animal] != areaKind || sum == 0)
 			{
 				return 0;
@@ -289,14 +284,13 @@ namespace form
 			return type_ == 23 || type_ == 52;
 		}
 
+		// The dropped object's flight is not drawn here: nothing to set up for it.
 		public void InitTouchObject()
 		{
-			shootType_ = -1;
 		}
 
 		public void SetShootX(int shootType)
 		{
-			shootType_ = shootType;
 		}
 
 		public void DropObject()

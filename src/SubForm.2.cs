@@ -142,6 +142,7 @@ namespace form
 			}
 			if (num < 0)
 			{
+				g.SetRenderMode();
 				return;
 			}
 			int width = res.img[num].GetWidth();

@@ -121,16 +121,23 @@ namespace main
 		// Scene, fun and heal are the (level + 1) of the unlocked chips of tabs 0, 1 and 2.
 		public static void CulcConcPointList()
 		{
-			for (int t = 0; t < concEva_.Length; t++)
+			SumChipLv(concEva_, -1);
+		}
+
+		// Sets sums[t] to the (level + 1) of the unlocked chips of tab t, counting only the chips
+		// that stand in the area productId, or every chip when productId is -1.
+		public static void SumChipLv(int[] sums, int productId)
+		{
+			for (int t = 0; t < sums.Length; t++)
 			{
-				concEva_[t] = 0;
+				sums[t] = 0;
 			}
 			for (int i = 0; i < lockChipList_.Length; i++)
 			{
 				Chip chip = allChips_.ElementAt(i);
-				if (GetLockChip(i) && chip.GetType() < concEva_.Length)
+				if (GetLockChip(i) && (productId == -1 || chipArea_[i] == productId) && chip.GetType() < sums.Length)
 				{
-					concEva_[chip.GetType()] += chip.GetLv() + 1;
+					sums[chip.GetType()] += chip.GetLv() + 1;
 				}
 			}
 		}

@@ -1,5 +1,4 @@
 using main;
-using data;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
 
@@ -212,18 +211,7 @@ namespace form
 		// Per category, the (level + 1) of the unlocked chips of that tab that stand in the area.
 		public static void CulcSetAreaSum(int productId)
 		{
-			for (int c = 0; c < GameForm.areaSum_.Length; c++)
-			{
-				GameForm.areaSum_[c] = 0;
-			}
-			for (int i = 0; i < GameForm.lockChipList_.Length; i++)
-			{
-				Chip chip = GameForm.allChips_.ElementAt(i);
-				if (GameForm.GetLockChip(i) && GameForm.chipArea_[i] == productId && chip.GetType() < GameForm.areaSum_.Length)
-				{
-					GameForm.areaSum_[chip.GetType()] += chip.GetLv() + 1;
-				}
-			}
+			GameForm.SumChipLv(GameForm.areaSum_, productId);
 		}
 
 		// The animal's category's share of the area sum in percent; 0 where it does not live in

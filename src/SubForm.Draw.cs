@@ -10,11 +10,11 @@ namespace form
 	{
 		private int[] FrameMenu(int backResult)
 		{
-			int num = 3;
+			int lastFrame = 3;
 			this.frame_++;
-			if (this.frame_ > num)
+			if (this.frame_ > lastFrame)
 			{
-				this.frame_ = num;
+				this.frame_ = lastFrame;
 			}
 			this.formMan_.DrawAllForms();
 			if (this.canvas_.CheckKeyRepeat(131072))
@@ -25,13 +25,13 @@ namespace form
 			{
 				this.select_ = (this.select_ + 1) % this.menus_.Length;
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (this.type_ == 11 && this.canvas_.CheckKeyPulse(262144)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (this.type_ == 11 && this.canvas_.CheckKeyPulse(GameView.KEYID_RIGHT)))
 			{
-				this.frame_ = num;
+				this.frame_ = lastFrame;
 				this.formMan_.DrawAllForms();
 				return this.menus_[this.select_];
 			}
-			if (this.apdat_.IsPushSoftLabel(1) || (this.type_ == 11 && this.canvas_.CheckKeyPulse(65536)))
+			if (this.apdat_.IsPushSoftLabel(1) || (this.type_ == 11 && this.canvas_.CheckKeyPulse(GameView.KEYID_LEFT)))
 			{
 				this.result_ = backResult;
 				this.Pop();
@@ -42,15 +42,8 @@ namespace form
 		public void DrawHaveItem(Graphics g)
 		{
 			SubForm.scrollMax_ = (GameForm.showHaveItem_.Size() - 1) / 6;
-			string why = string.Concat(new object[]
-			{
-				MyFormBase.LT("所持ｱｲﾃﾑ一覧"),
-				" ",
-				SubForm.scrollPageNow_ + 1,
-				"/",
-				SubForm.scrollMax_ + 1
-			});
-			this.DrawNewWindow(220, 188, g, 16, 44, 203, 142, why);
+			string title = MyFormBase.LT("所持ｱｲﾃﾑ一覧") + " " + (SubForm.scrollPageNow_ + 1) + "/" + (SubForm.scrollMax_ + 1);
+			this.DrawNewWindow(220, 188, g, 16, 44, 203, 142, title);
 			g.SetOrigin(g.GetOriginX(), this.boxOffY_);
 			g.SetColor(22, 22, 22);
 			g.DrawString("名前", 77f, 32f, 2);
@@ -59,7 +52,7 @@ namespace form
 			g.SetColor(22, 22, 22);
 			GameView.AddTouch(g, 1, 120 - SubForm.ARROR_WIDTH - 6 - this.frame_ % 20 / 5, 17, this.apdat_.resCom_.seb[TYPE_RANKING], 3, GameView.KEYID_LEFT);
 			GameView.AddTouch(g, 1, 120 + SubForm.ARROR_WIDTH + 3 + this.frame_ % 20 / 5, 17, this.apdat_.resCom_.seb[TYPE_RANKING], 2, GameView.KEYID_RIGHT);
-			int num = 22;
+			int lineHeight = 22;
 			if (GameForm.showHaveItem_.Size() == 0)
 			{
 				g.SetColor(22, 22, 22);
@@ -67,30 +60,28 @@ namespace form
 			}
 			else
 			{
-				int num2 = 60;
-				int num3 = 0;
+				int topY = 60;
+				int row = 0;
 				for (int i = SubForm.scrollPageNow_ * 6; i < SubForm.scrollPageNow_ * 6 + 6; i++)
 				{
 					if (i < GameForm.showHaveItem_.Size())
 					{
-						int kind_ = ((Item)GameForm.showHaveItem_.ElementAt(i)).kind_;
-						if (num3 % 2 == 0)
+						int kind = ((Item)GameForm.showHaveItem_.ElementAt(i)).kind_;
+						if (row % 2 == 0)
 						{
 							g.SetColor(232, 242, 229);
-							g.FillRect(21f, (float)(num2 + num3 * num + 6 - 13), 194f, 22f);
+							g.FillRect(21f, topY + row * lineHeight + 6 - 13, 194f, 22f);
 						}
-						Item item = new Item(kind_, 0.0, 0.0, 0.0);
+						Item item = new Item(kind, 0.0, 0.0, 0.0);
 						g.SetColor(AppData.COLOR_TEXT_BLACK);
-						g.DrawString(item.name_, 41f, (float)(num3 * num + num2));
-						int num5 = GameForm.haveItemAll_[(int)item.kind_];
-						g.DrawString(MyFormBase.LT("", (long)num5), 208f, (float)(num2 + num3 * num), 4);
-						item.Draw(g, 31, num2 + num3 * num + 6);
-						int rare_ = item.rare_;
-						for (int j = 0; j < rare_; j++)
+						g.DrawString(item.name_, 41f, row * lineHeight + topY);
+						g.DrawString(MyFormBase.LT("", GameForm.haveItemAll_[item.kind_]), 208f, topY + row * lineHeight, 4);
+						item.Draw(g, 31, topY + row * lineHeight + 6);
+						for (int j = 0; j < item.rare_; j++)
 						{
-							AppData.GetInstance().resCom_.DrawSeb(g, (float)(39 + j * 6), (float)(num2 + num3 * num + 6 - 13), 97);
+							AppData.GetInstance().resCom_.DrawSeb(g, 39 + j * 6, topY + row * lineHeight + 6 - 13, 97);
 						}
-						num3++;
+						row++;
 					}
 				}
 			}
@@ -112,11 +103,11 @@ namespace form
 		{
 			int width = res.img[imgId].GetWidth();
 			int height = res.img[imgId].GetHeight();
-			float num = (float)width * scale;
-			float num2 = (float)height * scale;
-			int sx = -(int)(num - (float)width) / 2;
-			int sy = -(int)(num2 - (float)height) / 2;
-			g.DrawScaledImage(res.img[imgId], x + sx, y + sy, (float)width * scale, (float)height * scale, 0, 0, width, height);
+			float scaledWidth = width * scale;
+			float scaledHeight = height * scale;
+			int sx = -(int)(scaledWidth - width) / 2;
+			int sy = -(int)(scaledHeight - height) / 2;
+			g.DrawScaledImage(res.img[imgId], x + sx, y + sy, scaledWidth, scaledHeight, 0, 0, width, height);
 			g.SetRenderMode();
 		}
 
@@ -131,27 +122,27 @@ namespace form
 				trans = 255;
 			}
 			g.SetRenderMode(1, 255 - trans, trans);
-			int num = res.seb[sebId].GetSprite(frameId, 0)[1];
-			if (num < 0)
+			int imgId = res.seb[sebId].GetSprite(frameId, 0)[1];
+			if (imgId < 0)
 			{
-				num = res.seb[sebId].GetSprite(frameId, 1)[1];
+				imgId = res.seb[sebId].GetSprite(frameId, 1)[1];
 			}
-			if (num < 0)
+			if (imgId < 0)
 			{
-				num = res.seb[sebId].GetSprite(frameId, 2)[1];
+				imgId = res.seb[sebId].GetSprite(frameId, 2)[1];
 			}
-			if (num < 0)
+			if (imgId < 0)
 			{
 				g.SetRenderMode();
 				return;
 			}
-			int width = res.img[num].GetWidth();
-			int height = res.img[num].GetHeight();
-			float num2 = (float)width * scale;
-			float num3 = (float)height * scale;
-			int sx = -(int)(num2 - (float)width) / 2;
-			int sy = -(int)(num3 - (float)height) / 2;
-			g.DrawScaledImage(res.img[num], x + sx, y + sy, (float)width * scale, (float)height * scale, 0, 0, width, height);
+			int width = res.img[imgId].GetWidth();
+			int height = res.img[imgId].GetHeight();
+			float scaledWidth = width * scale;
+			float scaledHeight = height * scale;
+			int sx = -(int)(scaledWidth - width) / 2;
+			int sy = -(int)(scaledHeight - height) / 2;
+			g.DrawScaledImage(res.img[imgId], x + sx, y + sy, scaledWidth, scaledHeight, 0, 0, width, height);
 			g.SetRenderMode();
 		}
 
@@ -178,9 +169,9 @@ namespace form
 			SubForm.DrawMakeInfo(g, this.selMenu_, this.select_, SubForm.scrollValue_, true, false, true);
 		}
 
-		public static void DrawMakeInfo(Graphics g, int selMenu_, int select, int scrollValue)
+		public static void DrawMakeInfo(Graphics g, int selMenu, int select, int scrollValue)
 		{
-			SubForm.DrawMakeInfo(g, selMenu_, select, scrollValue, false, false);
+			SubForm.DrawMakeInfo(g, selMenu, select, scrollValue, false, false);
 		}
 
 		public static void SortInfoList()
@@ -198,9 +189,9 @@ namespace form
 			}
 		}
 
-		public static void DrawMakeInfo(Graphics g, int selMenu_, int select, int scrollValue, bool touchInvalidTImeEnable, bool showDig)
+		public static void DrawMakeInfo(Graphics g, int selMenu, int select, int scrollValue, bool touchInvalidTimeEnable, bool showDig)
 		{
-			SubForm.DrawMakeInfo(g, selMenu_, select, scrollValue, touchInvalidTImeEnable, showDig, false);
+			SubForm.DrawMakeInfo(g, selMenu, select, scrollValue, touchInvalidTimeEnable, showDig, false);
 		}
 	}
 }

@@ -288,7 +288,7 @@ namespace form
 
 		// The tab row, the current tab's chips side by side in the bottom 126 px strip (scrolled by
 		// makeInfoScroll_, select marked), and with showCategory the three category buttons.
-		public static void DrawMakeInfo(Graphics g, int selMenu_, int select, int scrollValue, bool touchInvalidTImeEnable, bool showDig, bool showCategory)
+		public static void DrawMakeInfo(Graphics g, int selMenu, int select, int scrollValue, bool touchInvalidTimeEnable, bool showDig, bool showCategory)
 		{
 			int stripY = GameForm.height_ - 126 + typeMakeOffY_ - g.GetOriginY();
 			surface.GameView.AddTouch(g, 17, 0, stripY, 240, 126, 0, TouchOption.Create());
@@ -317,7 +317,7 @@ namespace form
 				int[] buttonX = { 9, 84, CATEGORY_BUTTON_3_X };
 				for (int c = 0; c < buttonX.Length; c++)
 				{
-					g.SetColor(c == selMenu_ ? Graphics.GetColorOfRGB(255, 220, 120) : Graphics.GetColorOfRGB(240, 240, 240));
+					g.SetColor(c == selMenu ? Graphics.GetColorOfRGB(255, 220, 120) : Graphics.GetColorOfRGB(240, 240, 240));
 					g.FillRect(buttonX[c], CATEGORY_BUTTON_Y - g.GetOriginY(), 75, 45);
 					surface.GameView.AddTouch(g, 17, buttonX[c], CATEGORY_BUTTON_Y - g.GetOriginY(), 75, 45, c, TouchOption.Create());
 				}

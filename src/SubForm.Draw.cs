@@ -50,8 +50,8 @@ namespace form
 			g.SetColor(22, 22, 255);
 			g.DrawString("所持", 196f, 32f, 2);
 			g.SetColor(22, 22, 22);
-			GameView.AddTouch(g, 1, 120 - SubForm.ARROR_WIDTH - 6 - this.frame_ % 20 / 5, 17, this.apdat_.resCom_.seb[TYPE_RANKING], 3, GameView.KEYID_LEFT);
-			GameView.AddTouch(g, 1, 120 + SubForm.ARROR_WIDTH + 3 + this.frame_ % 20 / 5, 17, this.apdat_.resCom_.seb[TYPE_RANKING], 2, GameView.KEYID_RIGHT);
+			GameView.AddTouch(g, 1, 120 - SubForm.ARROR_WIDTH - 6 - this.frame_ % 20 / 5, 17, this.apdat_.resCom_.seb[36], 3, GameView.KEYID_LEFT);
+			GameView.AddTouch(g, 1, 120 + SubForm.ARROR_WIDTH + 3 + this.frame_ % 20 / 5, 17, this.apdat_.resCom_.seb[36], 2, GameView.KEYID_RIGHT);
 			int lineHeight = 22;
 			if (GameForm.showHaveItem_.Size() == 0)
 			{

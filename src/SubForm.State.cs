@@ -8,19 +8,18 @@ namespace form
 	// the summon and contest rules and the make screen's list.
 	public partial class SubForm : MyFormBase
 	{
-		// Form types; some also serve as the numbers the code uses them for.
+		// Form types.
 		public const int TYPE_SUMMON_ANIMAL = 30;
 		public const int TYPE_SUMMON_ANIMAL_DEF = 31;
 		public const int TYPE_SUMMON_ANIMAL_SELECT = 32;
 		public const int TYPE_SUMMON_ANIMAL_DEF_SELECT = 33;
 		public const int TYPE_SUMMON_ANIMAL_MENU = 34;
 		public const int TYPE_ITEM_LIST = 35;
-		public const int TYPE_RANKING = 36; // also the arrow sprite
+		public const int TYPE_RANKING = 36;
 		public const int TYPE_CONCOUR = 37;
 		public const int TYPE_SAVE_MENU = 38;
-		public const int TYPE_CHALLENGE_FISH = 60; // also the main menu's width
-		public const int TYPE_DEVELOP_CHIP = 77; // also the left tab edge
-		public const int TYPE_DIALOG_LOCK = 100; // also the main menu's column offset
+
+		// Screen positions.
 		public const int WALL_RIGHT_X = 231;
 		public const int CATEGORY_BUTTON_Y = 125;
 		public const int CATEGORY_BUTTON_3_X = 159;

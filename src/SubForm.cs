@@ -765,7 +765,7 @@ namespace form
 			
 			if(type_ == 28)
 			{
-				int LEFT_X = TYPE_DEVELOP_CHIP;
+				int LEFT_X = 77;
 				int RIGHT_X = WALL_RIGHT_X;
 				int MIDDLE_X = 154;
 					
@@ -921,7 +921,7 @@ namespace form
 								select_ = readyValue_;
 								
 								
-								int shootType = TYPE_SUMMON_ANIMAL_MENU;
+								int shootType = 34;
 								SetShootX(shootType);
 								
 								DropObject();
@@ -1012,7 +1012,7 @@ namespace form
             // int.MaxValue and stays non-negative. loop_ / 8 % 2 then makes the badge blink every
             // 8 frames.
             loop_ = (loop_ + 1) % int.MaxValue;
-            int[] maxWidthAry = new int[] { 82, TYPE_CHALLENGE_FISH, 42, 50 };
+            int[] maxWidthAry = new int[] { 82, 60, 42, 50 };
             // type indexes maxWidthAry, so it must be between 0 and 3.
             int baseW = maxWidthAry[type];
 
@@ -1031,7 +1031,7 @@ namespace form
 			if(type == 1) // main menu
 			{
 				baseY += (offBaseY * lineHeight)+24;
-				offX += TYPE_DIALOG_LOCK;
+				offX += 100;
 			}
 			// The save menu ignores the offsets above and is placed in the lower half of the
 			// screen.

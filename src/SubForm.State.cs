@@ -61,7 +61,7 @@ namespace form
 		public int[] eventAnim_;
 
 		// Contest
-		public static int tVal_4;
+		public static int allHumanIncomeSum_;
 		public static int cont_value_1, cont_value_2, cont_value_3, cont_value_4, cont_value_5, cont_value_6, cont_value_7, cont_value_8;
 		public static int cont_point_1, cont_point_2, cont_point_3, cont_point_4, cont_point_5, cont_point_6, cont_point_7, cont_point_8;
 		public static int cont_point_sum;

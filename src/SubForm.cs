@@ -223,11 +223,11 @@ namespace form
 			return subForm;
 		}
 
-		public static SubForm MakeNewComerForm(string var_event, string arg, int comeKind)
+		public static SubForm MakeNewComerForm(string eventText, string arg, int comeKind)
 		{
 			if(arg != null)
 			{
-				var_event = StringUtil.Replace(var_event, arg);
+				eventText = StringUtil.Replace(eventText, arg);
 			}
 
 			SubForm subForm = new SubForm();
@@ -246,7 +246,7 @@ namespace form
 			subForm.select_ = 0;      
 			// The text is split on tabs into pages and the first page is shown at once. Text with
 			// no tab gives a single page.
-			subForm.textAry_ = StringUtil.Split(var_event, "\t");
+			subForm.textAry_ = StringUtil.Split(eventText, "\t");
 			subForm.textIdx_ = 0;
 			subForm.textLay_ = new TextLayout();
 			subForm.textLay_.SetSize(172,60);
@@ -271,8 +271,7 @@ namespace form
 			subForm.y_ = 0;
 			
 			subForm.select_ = 0;      
-			string var_event = "ダミーテキスト";
-			subForm.textAry_ = StringUtil.Split(var_event, "\t");
+			subForm.textAry_ = StringUtil.Split("ダミーテキスト", "\t");
 			subForm.textIdx_ = 0;
 			subForm.textLay_ = new TextLayout();
 			subForm.textLay_.SetSize(172,60);
@@ -299,7 +298,7 @@ namespace form
 				}
 			}
 			int money = GameForm.GetAllHumanIncome();
-			tVal_4 = money;
+			allHumanIncomeSum_ = money;
 			Log.Print("allHumanIncomeSum : " +  money);
 			cont_value_1 = (int)AppData.GetInstance().secureUserCount_;
 			cont_value_2 = humanLvSum;
@@ -337,8 +336,7 @@ namespace form
 			subForm.y_ = 0;
 			
 			subForm.select_ = 0;      
-			string var_event = "ダミーテキスト";
-			subForm.textAry_ = StringUtil.Split(var_event, "\t");
+			subForm.textAry_ = StringUtil.Split("ダミーテキスト", "\t");
 			subForm.textIdx_ = 0;
 			subForm.textLay_ = new TextLayout();
 			subForm.textLay_.SetSize(172,60);
@@ -355,11 +353,11 @@ namespace form
 
 		#region "アクセサリ" // タロットカードアミュレットのやつ
 
-		public static SubForm MakeBandForm(string var_event, string arg, int bandKind)
+		public static SubForm MakeBandForm(string eventText, string arg, int bandKind)
 		{
 			if(arg != null)
 			{
-				var_event = StringUtil.Replace(var_event, arg);
+				eventText = StringUtil.Replace(eventText, arg);
 			}
 
 			SubForm subForm = new SubForm();
@@ -374,7 +372,7 @@ namespace form
 			subForm.y_ = 0;
 			
 			subForm.select_ = 0;      
-			subForm.textAry_ = StringUtil.Split(var_event, "\t");
+			subForm.textAry_ = StringUtil.Split(eventText, "\t");
 			subForm.textIdx_ = 0;
 			subForm.textLay_ = new TextLayout();
 			subForm.textLay_.SetSize(172,60);
@@ -714,10 +712,10 @@ namespace form
 				// List touches are measured relative to typeMakeOffY_. Anything above height_ -
 				// 126 is treated as outside the list, which turns off list dragging and lets the
 				// cursor move instead.
-				int newux = e.y - typeMakeOffY_;
+				int newuy = e.y - typeMakeOffY_;
 				if(type == 8 || type == 0 || type == 4 || type == 7)
 				{
-					if(newux < GameForm.height_ - 126)
+					if(newuy < GameForm.height_ - 126)
 					{
 						notDragNow_ = true;
 						enableListDrag_ = false;

@@ -32,7 +32,7 @@ public class ContestTests
 		Assert.Equal(39, SubForm.cont_point_sum);
 		Assert.Equal(39, SubForm.addRestPoint);
 		Assert.Equal(73, SubForm.cont_point_sum2);
-		Assert.Equal(750, SubForm.tVal_4);
+		Assert.Equal(750, SubForm.allHumanIncomeSum_);
 	}
 
 	[Fact]

@@ -66,10 +66,10 @@ public class MenuTests
 		Assert.Null(AppData.GetInstance().formMan_.Top());
 		Assert.Equal(-1, menu.result_);
 		menu = Open(11, 0);
-		Game.RunFrame(65536);
+		Game.RunFrame(surface.GameView.KEYID_LEFT);
 		Assert.Equal(-1, menu.result_);
 		menu = Open(11, 0);
-		Game.RunFrame(262144);
+		Game.RunFrame(surface.GameView.KEYID_RIGHT);
 		Assert.Null(AppData.GetInstance().formMan_.Top());
 		Assert.Equal(7, menu.result_);
 	}

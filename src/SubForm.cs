@@ -955,13 +955,13 @@ namespace form
             {
                 // In pad mode 2, the view is shortened by the pad height of 44 px, scaled into
                 // view units, plus a 10 px gap.
-                viewHeight -= (int)((float)(44) * pad_.GetScaleRatio() / view_.GetScaleRatio() + 10);
+                viewHeight -= (int)(44 * pad_.GetScaleRatio() / view_.GetScaleRatio() + 10);
             }if (submenuParent_  != null)
             {
                 // Rows shrink from 26 to 24 px when the menu would run past the bottom. For
                 // example, with viewHeight 300, y_ 100 and 8 entries, 100 + 8*26 = 308 > 300, so
                 // the rows become 24 px.
-                if (viewHeight < submenuParent_.y_ + (float)(submenuParent_.menus_.Length) * 25)
+                if (viewHeight < submenuParent_.y_ + submenuParent_.menus_.Length * 25)
                 {
                     menuHeight_ = 24;
                 }
@@ -973,7 +973,7 @@ namespace form
             }
             else
             {
-                if (viewHeight < y_ + (float)(menus_.Length) * 26)
+                if (viewHeight < y_ + menus_.Length * 26)
                 {
                     menuHeight_ = 24;
                 }

@@ -19,7 +19,7 @@ namespace form
 		public const int TYPE_CONCOUR = 37;
 		public const int TYPE_SAVE_MENU = 38;
 
-		// Screen positions.
+		// Screen layout: positions and the arrow width.
 		public const int WALL_RIGHT_X = 231;
 		public const int CATEGORY_BUTTON_Y = 125;
 		public const int CATEGORY_BUTTON_3_X = 159;
